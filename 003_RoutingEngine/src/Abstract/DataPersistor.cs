@@ -1,0 +1,22 @@
+namespace RoutingEngine.Abstract
+{
+    /// <summary>
+    /// The data is captured at construction, and Persist stores that captured value.
+    /// </summary>
+    abstract class DataPersistor<TData>
+    {
+        protected abstract bool PersistData(TData data);
+
+        TData dataToValidate { get; set; }
+
+        public DataPersistor(TData data)
+        {
+            dataToValidate = data;
+        }
+
+        public bool Persist()
+        {
+            return PersistData(dataToValidate);
+        }
+    }
+}
