@@ -137,8 +137,8 @@ namespace HelloWorldRouting
             processInstanceForRouteInfo.DeliveryMechanismInstance = new WriteFileToDisk(@"c:\tests\test4\rule1_transform1.txt");            
             rule.Destinations.Add(processInstanceForRouteInfo);
 
-            // The rule is never added to the rules list, so the engine is built with an empty rule
-            // list.
+            rules.Add(rule);
+
             var engine = new DorraNia.RoutingEngine.RoutingEngine(this, rules);
             engine.Route(dataPacket);            
         }

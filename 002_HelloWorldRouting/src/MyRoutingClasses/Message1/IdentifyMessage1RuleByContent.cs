@@ -24,9 +24,7 @@ namespace HelloWorldRouting.MyRoutingClasses.Message1
 
             if (this.compareTarget != null)
             {
-                // Only the content is lowercased, so a target with any uppercase letter never
-                // matches; "123" is unaffected.
-                rslt = data.Content.ToLowerInvariant().Contains(this.compareTarget);
+                rslt = data.Content.ToLowerInvariant().Contains(this.compareTarget.ToLowerInvariant());
             }
             if (rslt)
             {
