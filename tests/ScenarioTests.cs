@@ -13,10 +13,11 @@ namespace Routing.Tests
         const string Json = "{id=123, title=Hello World, Name=Alex, MiddleName=Sam, Surname=Doe}";
 
         [Fact]
-        public void Scenario1WritesThePipeFormat()
+        public void Scenario1StoresTheMessageAndWritesThePipeFormat()
         {
             new RouteTest().Test1();
             Assert.Equal(Pipe, Read(@"c:\tests\test1\transform1.txt"));
+            Assert.Equal(new[] { "123,Hello World,Alex,Sam,Doe" }, StoredMessages());
         }
 
         [Fact]
@@ -35,9 +36,10 @@ namespace Routing.Tests
         }
 
         [Fact]
-        public void Scenario4EndsInTheIdentificationError()
+        public void Scenario4StoresTheMessageAndEndsInTheIdentificationError()
         {
             Assert.Throws<DataIdentificationException>(() => new RouteTest().Test4());
+            Assert.Equal(new[] { "@#$@#$@$@adada" }, StoredMessages());
         }
 
         [Fact]

@@ -92,8 +92,7 @@ namespace DorraNia.RoutingEngine
 
         void PersistData()
         {
-            // The packet's ToString() is what gets stored, not its content.
-            var persist = new Concerete.PersistToSQL(dataPacket.ToString());
+            var persist = new Concerete.PersistToSQL(dataPacket.Content);
             if (!persist.Persist())
             {
                 throw new PersistException("Unable to persist message to storage.");

@@ -1,9 +1,11 @@
+using System.IO;
 using DorraNia.RoutingEngine.Abstract;
+using Microsoft.Data.Sqlite;
 
 namespace DorraNia.RoutingEngine.Concerete
 {
     /// <summary>
-    /// Persist data to storage
+    /// Persist data to storage: a row of the Messages table in routing.db, in the working directory
     /// </summary>
     internal class PersistToSQL : DataPersistor
     {
@@ -17,9 +19,16 @@ namespace DorraNia.RoutingEngine.Concerete
 
         protected override bool PersistData(string data)
         {
-            // Always reports success, so the PersistException in RoutingEngine is never raised
-            // through this class.
-            return true;
+            using (var connection = new SqliteConnection("Data Source=" + Path.GetFullPath("routing.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE IF NOT EXISTS Messages (Id INTEGER PRIMARY KEY, Message TEXT)";
+                command.ExecuteNonQuery();
+                command.CommandText = "INSERT INTO Messages (Message) VALUES ($message)";
+                command.Parameters.AddWithValue("$message", data);
+                return command.ExecuteNonQuery() == 1;
+            }
         }
     }
 }
