@@ -74,7 +74,7 @@ namespace RoutingEngine
         void VerifyData(int id)
         {
             var validator = validators[id];
-            validator.Validate();
+            validator.Validate(dataPacket);
         }
 
         /// <summary>

@@ -3,9 +3,9 @@ namespace RoutingEngine.Abstract
     public abstract class DataIdentifier<TDataPacket>
     {
         /// <summary>
-        /// Returns a non-nullable int, so Identify never yields null.
+        /// Returns the rule id of an identified message, or null when it is not this rule's message.
         /// </summary>
-        protected abstract int IdentifierData(TDataPacket data);
+        protected abstract int? IdentifierData(TDataPacket data);
 
         public DataIdentifier() { }
 

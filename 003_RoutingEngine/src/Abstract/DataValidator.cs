@@ -7,24 +7,18 @@ namespace RoutingEngine.Abstract
     {
         protected abstract bool ValidateData(TData data);
 
-        TData dataToValidate { get; set; }
-
-        /// <summary>
-        /// The validated data is fixed at construction, not taken from the message being routed.
-        /// </summary>
-        public DataValidator (TData data) 
+        public DataValidator () 
         {
-            dataToValidate = data;
         }
 
         /// <summary>
         /// A false result becomes a DataValidationException carrying the validated data.
         /// </summary>
-        public void Validate()
+        public void Validate(TData data)
         {
-            var res = ValidateData(dataToValidate);
+            var res = ValidateData(data);
             if (res == false)
-                throw new DataValidationException<TData>(dataToValidate, "Validate Exception");
+                throw new DataValidationException<TData>(data, "Validate Exception");
         }
     }
 }

@@ -1,0 +1,45 @@
+using RoutingEngine.Concerete;
+using RoutingExample;
+using Xunit;
+
+namespace Routing.Tests
+{
+    /// <summary>
+    /// The generic engine (003) with the example's rules: comma messages to rule 1, pipe messages to rule 2.
+    /// </summary>
+    public class GenericEngineTests : WorkingDirectory
+    {
+        readonly ConsoleTransfer commaTransfer = new ConsoleTransfer("comma");
+        readonly ConsoleTransfer pipeTransfer = new ConsoleTransfer("pipe");
+        readonly RoutingEngine.RoutingEngine engine;
+
+        public GenericEngineTests()
+        {
+            engine = new RoutingEngine.RoutingEngine(ExampleRules.Create(commaTransfer, pipeTransfer));
+        }
+
+        [Fact]
+        public void AMessageOfTheSecondRuleIsStoredAndReachesOnlyItsTransfer()
+        {
+            Assert.True(engine.RouteMessage("234|Hello World|Sam"));
+            Assert.Empty(commaTransfer.Received);
+            Assert.Equal(new[] { "rule 2: 234 / Hello World / Sam" }, pipeTransfer.Received);
+            Assert.Equal(new[] { "234|Hello World|Sam" }, StoredMessages());
+        }
+
+        [Fact]
+        public void AnUnidentifiedMessageRaisesTheIdentificationError()
+        {
+            var error = Assert.Throws<DataIdentificationException<string>>(() => engine.RouteMessage("Hello World"));
+            Assert.Equal("Hello World", error.Data);
+        }
+
+        [Fact]
+        public void AnInvalidMessageRaisesTheValidationErrorAndIsSentNowhere()
+        {
+            Assert.Throws<DataValidationException<string>>(() => engine.RouteMessage("123,Hello World"));
+            Assert.Empty(commaTransfer.Received);
+            Assert.Empty(pipeTransfer.Received);
+        }
+    }
+}
