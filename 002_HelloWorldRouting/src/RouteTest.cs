@@ -250,7 +250,7 @@ namespace HelloWorldRouting
             var processInstanceForRouteInfo3 = new RoutingDestination();
             processInstanceForRouteInfo3.TransformerInstance = new TransformMessage2ToJson();
             processInstanceForRouteInfo3.DeliveryMechanismInstance = 
-                new WriteFileToFtp(new Uri(@"ftp://203.0.113.10/Upload/rule2-transform1.json"), "FtpAdmin", "<FTP_PASSWORD>");            
+                new WriteFileToFtp(new Uri(Environment.GetEnvironmentVariable("FTP_SERVER_FILE") ?? @"ftp://203.0.113.10/Upload/rule2-transform1.json"), "FtpAdmin", Environment.GetEnvironmentVariable("FTP_PASSWORD") ?? "<FTP_PASSWORD>");            
             rule2.Destinations.Add(processInstanceForRouteInfo3);
 
             rules.Add(rule2);
