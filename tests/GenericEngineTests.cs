@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using RoutingEngine.Abstract;
 using RoutingEngine.Concerete;
 using RoutingExample;
 using Xunit;
@@ -40,6 +42,18 @@ namespace Routing.Tests
             Assert.Throws<DataValidationException<string>>(() => engine.RouteMessage("123,Hello World"));
             Assert.Empty(commaTransfer.Received);
             Assert.Empty(pipeTransfer.Received);
+        }
+
+        [Fact]
+        public void ATransferThatFailsToSendRaisesThePersistError()
+        {
+            var failing = new RoutingEngine.RoutingEngine(ExampleRules.Create(new RefusingTransfer(), pipeTransfer));
+            Assert.Throws<PersistException<string>>(() => failing.RouteMessage("123,Hello World,Alex"));
+        }
+
+        class RefusingTransfer : DataTransfer
+        {
+            public override bool Send(int dataIdentifier, IEnumerable<string> data) => false;
         }
     }
 }

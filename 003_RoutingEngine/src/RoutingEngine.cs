@@ -86,7 +86,8 @@ namespace RoutingEngine
             foreach(var dest in rule.destinations)
             {
                 var res = dest.Transformer.Transform(dataPacket);
-                dest.Transfer.Send(rule.Id, res);
+                if (!dest.Transfer.Send(rule.Id, res))
+                    throw new PersistException<string>(dataPacket, "Unable to send data to destination.");
             }
         }
 

@@ -3,7 +3,7 @@ using System;
 namespace RoutingEngine.Concerete
 {
     /// <summary>
-    /// Thrown when storing a message fails; Data holds the message.
+    /// Thrown when storing a message, or sending it to a destination, fails; Data holds the message.
     /// </summary>
     public class PersistException<TData> : Exception
     {
