@@ -7,7 +7,7 @@ using Xunit;
 namespace Routing.Tests
 {
     /// <summary>
-    /// The generic engine (003) with the example's rules: comma messages to rule 1, pipe messages to rule 2.
+    /// The generic engine (RoutingEngine) with the example's rules: comma messages to rule 1, pipe messages to rule 2.
     /// </summary>
     public class GenericEngineTests : WorkingDirectory
     {
