@@ -30,9 +30,9 @@ namespace DorraNia.RoutingEngine.Abstract
         public bool Identify(DataPacket data)
         {
             Logger?.WriteInformation("Identifying data");
-            var ression = ContentIdentified(data);
+            var identified = ContentIdentified(data);
             Logger?.WriteInformation("Data identified" + this.GetType());
-            return ression;
+            return identified;
         }
         #endregion Public method
         #region Protected properties

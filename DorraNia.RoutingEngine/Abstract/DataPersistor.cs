@@ -14,11 +14,11 @@ namespace DorraNia.RoutingEngine.Abstract
         /// </summary>
         public DataPersistor(string data)
         {
-            this.dataToValidate = data;
+            this.dataToPersist = data;
         }
 
         protected internal Ilogger Logger { get; set; }
-        private string dataToValidate { get; set; }
+        private string dataToPersist { get; set; }
         protected abstract bool PersistData(string data);
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace DorraNia.RoutingEngine.Abstract
         public bool Persist()
         {
             // Returns the subclass result as-is; callers decide what false means.
-            return PersistData(dataToValidate);
+            return PersistData(dataToPersist);
         }
     }
 }

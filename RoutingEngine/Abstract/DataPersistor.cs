@@ -7,16 +7,16 @@ namespace RoutingEngine.Abstract
     {
         protected abstract bool PersistData(TData data);
 
-        TData dataToValidate { get; set; }
+        TData dataToPersist { get; set; }
 
         public DataPersistor(TData data)
         {
-            dataToValidate = data;
+            dataToPersist = data;
         }
 
         public bool Persist()
         {
-            return PersistData(dataToValidate);
+            return PersistData(dataToPersist);
         }
     }
 }
