@@ -86,9 +86,9 @@ namespace HelloWorldRouting
                     Console.ForegroundColor = ConsoleColor.Red;
                     Console.WriteLine("Exception : " + x.GetType().ToString());
                     Console.WriteLine("");
-                    Console.WriteLine("Message : "  + x.Message.ToString());
+                    Console.WriteLine("Message : "  + x.Message);
                     Console.WriteLine("");
-                    Console.WriteLine("Stacktrace : " + x.StackTrace.ToString());
+                    Console.WriteLine("Stacktrace : " + x.StackTrace);
                     Console.WriteLine("");
                 }
             }

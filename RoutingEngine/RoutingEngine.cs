@@ -73,8 +73,7 @@ namespace RoutingEngine
         /// </summary>
         void VerifyData(int id)
         {
-            var validator = validators[id];
-            validator.Validate(dataPacket);
+            validators[id].Validate(dataPacket);
         }
 
         /// <summary>

@@ -20,8 +20,7 @@ namespace DorraNia.RoutingEngine.Abstract
         /// </summary>
         public void Validate(DataPacket data)
         {
-            var success = ValidateData(data);
-            if (!success)
+            if (!ValidateData(data))
             {
                 Logger?.WriteError("validation did not successfull");
                 throw new DataValidationException("Validate Exception");

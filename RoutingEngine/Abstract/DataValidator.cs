@@ -16,8 +16,7 @@ namespace RoutingEngine.Abstract
         /// </summary>
         public void Validate(TData data)
         {
-            var res = ValidateData(data);
-            if (res == false)
+            if (!ValidateData(data))
                 throw new DataValidationException<TData>(data, "Validate Exception");
         }
     }
